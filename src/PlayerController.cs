@@ -93,9 +93,9 @@ public class PlayerController : MonoBehaviour {
 				// getting all the pick ups into an array
 				
 				pickups = GameObject.FindGameObjectsWithTag("Pick Up");
-				// getting a random number from 0 - 9
+				// getting a random index into pickups
 				
-				randPickup = Random.Range (0, 10);
+				randPickup = Random.Range (0, pickups.Length);
 				
 				if (pickups[randPickup].activeSelf)
 				{
@@ -120,13 +120,13 @@ public class PlayerController : MonoBehaviour {
 					if (pickups[randPickup].transform.localPosition.x < -9)
 					{
 						print ("x < -9");
-						pickups[randPickup].GetComponent<Transform>().Translate (-3, 0, 0);
+						pickups[randPickup].GetComponent<Transform>().Translate (3, 0, 0);
 						print (pickups[randPickup].transform.localPosition.x + " " + pickups[randPickup].transform.localPosition.y + " " + pickups[randPickup].transform.localPosition.z);
 					}
 					if (pickups[randPickup].transform.localPosition.z < -9)
 					{
 						print ("z < -9");
-						pickups[randPickup].GetComponent<Transform>().Translate (0, 0, -3);
+						pickups[randPickup].GetComponent<Transform>().Translate (0, 0, 3);
 						print (pickups[randPickup].transform.localPosition.x + " " + pickups[randPickup].transform.localPosition.y + " " + pickups[randPickup].transform.localPosition.z);
 					}
 				}
